@@ -164,8 +164,6 @@ namespace GeneXus.Programs {
 				AV15coderror = 2;
 			}
 			/* Using cursor P003B2 */
-			if (AV9TABL_ETIQUETA_ID != 0)
-			{
 				pr_default.execute(0, new Object[] {AV8TABL_ID, AV10TABL_ETIQUETA_NOM, AV9TABL_ETIQUETA_ID});
 				while ( (pr_default.getStatus(0) != 101) )
 				{
@@ -179,7 +177,6 @@ namespace GeneXus.Programs {
 					if (true) break;
 				}
 				pr_default.close(0);
-			}
 		}
 
 		protected void S141( )
