@@ -109,7 +109,7 @@ namespace GeneXus.Web.Security
 				aes.Key = Convert.FromHexString( key);
 				return Encoding.UTF8.GetString( aes.DecryptEcb( Convert.FromBase64String( value), PaddingMode.PKCS7));
 			}
-			catch ( Exception e ) when ( e is FormatException || e is CryptographicException || e is ArgumentNullException )
+			catch ( Exception e ) when ( e is FormatException || e is CryptographicException )
 			{
 				return "";
 			}

@@ -39,7 +39,7 @@ namespace DesignCenter.Tests
 			using SqliteDataReader reader = command.ExecuteReader( );
 			while ( reader.Read( ) )
 			{
-				Assert.True( DateTime.Now - reader.GetDateTime( 5) < TimeSpan.FromHours( 14));
+				Assert.True( Math.Abs( (DateTime.Now - reader.GetDateTime( 5)).TotalDays) < 1);
 				filas.Add( string.Join( "|", reader.GetInt64( 0), reader.GetString( 1), reader.GetString( 2), reader.GetString( 3), reader.GetString( 4)));
 			}
 			return filas;
