@@ -3,7 +3,9 @@ using GeneXus.Data.NTier;
 using GeneXus.Programs;
 using GeneXus.Utils;
 using GeneXus.Web.Security;
+using System;
 using System.Linq;
+using System.Security.Cryptography;
 using Xunit;
 
 namespace DesignCenter.Tests
@@ -20,12 +22,20 @@ namespace DesignCenter.Tests
 			return context;
 		}
 
+		/* The web application's own key, in the setting GX_LLAVE_COOKIES. */
+		static readonly string Llave = Convert.ToHexString( RandomNumberGenerator.GetBytes( 16));
+
+		static ProceduresTests( )
+		{
+			Environment.SetEnvironmentVariable( "GX_LLAVE_COOKIES", Llave);
+		}
+
 		/* The cookies that the login page sets when "no cerrar sesión" is ticked. */
 		internal static void Recordar( GxContext context, string usuario, string clave )
 		{
-			context.SetCookie( "ID_CERRAR_SESION", Crypto.Encrypt64( "1", prc_seg_desencripta_fija.Llave));
-			context.SetCookie( "ID_USER", Crypto.Encrypt64( usuario, prc_seg_desencripta_fija.Llave));
-			context.SetCookie( "ID_CLAVE", Crypto.Encrypt64( clave, prc_seg_desencripta_fija.Llave));
+			context.SetCookie( "ID_CERRAR_SESION", Crypto.Encrypt64( "1", Llave));
+			context.SetCookie( "ID_USER", Crypto.Encrypt64( usuario, Llave));
+			context.SetCookie( "ID_CLAVE", Crypto.Encrypt64( clave, Llave));
 		}
 
 		[Fact]

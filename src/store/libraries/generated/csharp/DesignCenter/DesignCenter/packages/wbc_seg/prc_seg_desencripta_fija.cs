@@ -1,11 +1,12 @@
 using GeneXus.Application;
 using GeneXus.Procedure;
 using GeneXus.Web.Security;
+using System;
 namespace GeneXus.Programs {
 	public class prc_seg_desencripta_fija : GXProcedure
 	{
-		/* The fixed key of the remembered-login cookies. */
-		public const string Llave = "5B2E8F41C07A93D6E14F2A8B6C3D9E70" ;
+		/* The key of the remembered-login cookies: the setting GX_LLAVE_COOKIES (environment), 32 hex digits; without it no cookie decrypts. */
+		public static string Llave => Environment.GetEnvironmentVariable( "GX_LLAVE_COOKIES") ?? "" ;
 
 		public prc_seg_desencripta_fija( IGxContext context )
 		{
