@@ -101,13 +101,13 @@ namespace GeneXus.Programs {
 			AV15GXV1 = 1;
 			while ( AV15GXV1 <= AV8Colores.Count )
 			{
-				AV9Color = (string)AV8Colores.Item(AV15GXV1);
+				AV9Color = AV8Colores.Item(AV15GXV1);
 				AV11sdt_color_item = new Sdtsdt_act_color(context);
 				AV11sdt_color_item.gxTpr_Color_rgb = AV9Color;
 				AV11sdt_color_item.gxTpr_Color_html = "<div class=\"act_sele_color\" style=\"background-color:#"+AV9Color+";\">"+(StringUtil.StrCmp(StringUtil.Upper( AV9Color), StringUtil.Upper( AV12hex))==0 ? "<span><i class=\"act_icon_color fa fa-check\" aria-hidden=\"true\"></i></span>" : "")+"</div>";
-				AV11sdt_color_item.gxTpr_Color_sel = (bool)(Convert.ToBoolean(((StringUtil.StrCmp(StringUtil.Upper( AV9Color), StringUtil.Upper( AV12hex))==0) ? 1 : 0)));
+				AV11sdt_color_item.gxTpr_Color_sel = (StringUtil.StrCmp(StringUtil.Upper( AV9Color), StringUtil.Upper( AV12hex))==0);
 				AV10sdt_color.Add(AV11sdt_color_item, 0);
-				AV15GXV1 = (int)(AV15GXV1+1);
+				AV15GXV1 = AV15GXV1+1;
 			}
 			cleanup();
 		}
