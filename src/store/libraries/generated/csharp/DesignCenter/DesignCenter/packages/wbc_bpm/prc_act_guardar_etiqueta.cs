@@ -22,8 +22,8 @@ namespace GeneXus.Programs {
 		{
 			context = new GxContext( ) ;
 			DataStoreUtil.LoadDataStores( context);
-			dsAFPrivado = (GeneXus.Data.IGxDataStore)(context.GetDataStore("AFPrivado"));
-			dsDefault = (GeneXus.Data.IGxDataStore)(context.GetDataStore("Default"));
+			dsAFPrivado = context.GetDataStore("AFPrivado");
+			dsDefault = context.GetDataStore("Default");
 			IsMain = true;
 			context.SetDefaultTheme("TemaAdminLTE");
 		}
@@ -32,8 +32,8 @@ namespace GeneXus.Programs {
 		{
 			this.context = context;
 			IsMain = false;
-			dsAFPrivado = (GeneXus.Data.IGxDataStore)(context.GetDataStore("AFPrivado"));
-			dsDefault = (GeneXus.Data.IGxDataStore)(context.GetDataStore("Default"));
+			dsAFPrivado = context.GetDataStore("AFPrivado");
+			dsDefault = context.GetDataStore("Default");
 		}
 
 		public void release( )
@@ -107,7 +107,7 @@ namespace GeneXus.Programs {
 		private void executePrivate( )
 		{
 			AV12WEBSESSION.Set("ses_sdt_act_etiqueta_xsel", "");
-			AV13USUARIO = (string)(AV12WEBSESSION.Get("SES_CODIGO_USUARIO"));
+			AV13USUARIO = AV12WEBSESSION.Get("SES_CODIGO_USUARIO");
 			if ( ! String.IsNullOrEmpty(StringUtil.RTrim( AV13USUARIO)) )
 			{
 				S111 ();
@@ -118,7 +118,7 @@ namespace GeneXus.Programs {
 				new prc_act_logueo_desde_cookis(context ).execute(  out  AV15coderror, out  AV16msgerror) ;
 				if ( AV15coderror == 0 )
 				{
-					AV13USUARIO = (string)(AV12WEBSESSION.Get("SES_CODIGO_USUARIO"));
+					AV13USUARIO = AV12WEBSESSION.Get("SES_CODIGO_USUARIO");
 					S111 ();
 					if (returnInSub) return;
 				}
@@ -164,19 +164,19 @@ namespace GeneXus.Programs {
 				AV15coderror = 2;
 			}
 			/* Using cursor P003B2 */
-				pr_default.execute(0, new Object[] {AV8TABL_ID, AV10TABL_ETIQUETA_NOM, AV9TABL_ETIQUETA_ID});
-				while ( (pr_default.getStatus(0) != 101) )
-				{
-					A79TABL_ETIQUETA_NOM = P003B2_A79TABL_ETIQUETA_NOM[0];
-					n79TABL_ETIQUETA_NOM = P003B2_n79TABL_ETIQUETA_NOM[0];
-					A78TABL_ETIQUETA_ID = P003B2_A78TABL_ETIQUETA_ID[0];
-					A71TABL_ID = P003B2_A71TABL_ID[0];
-					GX_msglist.addItem("El nombre de la etiqueta ya se encuentra registrado "+"[[danger]]");
-					AV15coderror = 3;
-					/* Exiting from a For First loop. */
-					if (true) break;
-				}
-				pr_default.close(0);
+			pr_default.execute(0, new Object[] {AV8TABL_ID, AV10TABL_ETIQUETA_NOM, AV9TABL_ETIQUETA_ID});
+			while ( (pr_default.getStatus(0) != 101) )
+			{
+				A79TABL_ETIQUETA_NOM = P003B2_A79TABL_ETIQUETA_NOM[0];
+				n79TABL_ETIQUETA_NOM = P003B2_n79TABL_ETIQUETA_NOM[0];
+				A78TABL_ETIQUETA_ID = P003B2_A78TABL_ETIQUETA_ID[0];
+				A71TABL_ID = P003B2_A71TABL_ID[0];
+				GX_msglist.addItem("El nombre de la etiqueta ya se encuentra registrado "+"[[danger]]");
+				AV15coderror = 3;
+				/* Exiting from a For First loop. */
+				break;
+			}
+			pr_default.close(0);
 		}
 
 		protected void S141( )
@@ -220,10 +220,10 @@ namespace GeneXus.Programs {
 					A78TABL_ETIQUETA_ID = P003B4_A78TABL_ETIQUETA_ID[0];
 					Gx_TABL_ETIQUETA_ID = A78TABL_ETIQUETA_ID;
 					/* Exiting from a For First loop. */
-					if (true) break;
+					break;
 				}
 				pr_default.close(2);
-				Gx_TABL_ETIQUETA_ID = (long)(Gx_TABL_ETIQUETA_ID+1);
+				Gx_TABL_ETIQUETA_ID = Gx_TABL_ETIQUETA_ID+1;
 
 				/*
 					INSERT RECORD ON TABLE TBCNFTAB30
@@ -248,7 +248,7 @@ namespace GeneXus.Programs {
 				if ( (pr_default.getStatus(3) == 1) )
 				{
 					context.Gx_err = 1;
-					Gx_emsg = (string)(context.GetMessage( "GXM_noupdate", ""));
+					Gx_emsg = context.GetMessage( "GXM_noupdate", "");
 				}
 				else
 				{
@@ -294,7 +294,7 @@ namespace GeneXus.Programs {
 			A551TABL_ETIQUETA_COL = "";
 			P003B4_A71TABL_ID = new long[1] ;
 			P003B4_A78TABL_ETIQUETA_ID = new long[1] ;
-			A552TABL_ETIQUETA_FCH = (DateTime)(DateTime.MinValue);
+			A552TABL_ETIQUETA_FCH = DateTime.MinValue;
 			A80TABL_ETIQUETA_EST = "";
 			Gx_emsg = "";
 			pr_default = new DataStoreProvider(context, new prc_act_guardar_etiqueta__default(),
