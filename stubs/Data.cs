@@ -203,7 +203,7 @@ namespace GeneXus.Data.NTier
 			{
 				Status = command.ExecuteNonQuery( ) > 0 ? 0 : 101;
 			}
-			catch ( SqliteException e ) when ( e.SqliteExtendedErrorCode == 1555 || e.SqliteExtendedErrorCode == 2067 )
+			catch ( SqliteException e ) when ( e.SqliteExtendedErrorCode == SQLitePCL.raw.SQLITE_CONSTRAINT_PRIMARYKEY || e.SqliteExtendedErrorCode == SQLitePCL.raw.SQLITE_CONSTRAINT_UNIQUE )
 			{
 				Status = 1;
 			}
